@@ -13,10 +13,7 @@ public class GameManager : MonoBehaviour
     public Player player;
     private int score;
 
-    /// <summary>
-    /// Lowercase start is not a Unity message, so this never runs on its own.
-    /// </summary>
-    private void start()
+    private void Start()
     {
         gameover.SetActive(false);
         ready.SetActive(true);
