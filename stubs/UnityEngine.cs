@@ -141,7 +141,8 @@ public static class Engine
         if (Time.deltaTime > 0f) Physics(Time.deltaTime);
         foreach (var s in Active<MonoBehaviour>().Where(s => s.invoked != null))
             for (; s.next <= Time.time; s.next += s.rate) Send(s, s.invoked);
-        objects.RemoveAll(o => doomed.Any(d => d.obj == o && d.due <= Time.time));
+        foreach (var d in doomed.Where(d => d.due <= Time.time).ToList()) objects.Remove(d.obj);
+        doomed.RemoveAll(d => d.due <= Time.time);
     }
 
     static void Physics(float dt)
