@@ -24,7 +24,7 @@ public class Player : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if((Input.GetKey(KeyCode.Space)|| Input.GetMouseButtonDown(0)) && gameManager.isGameOver == 0)
+        if((Input.GetKeyDown(KeyCode.Space)|| Input.GetMouseButtonDown(0)) && gameManager.isGameOver == 0)
         {
             if(!is_started){
                 gameManager.play();
