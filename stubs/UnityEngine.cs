@@ -38,7 +38,7 @@ public static class Input
 {
     public static KeyCode key; public static bool click; // what the start holds for this frame
     public static bool GetKey(KeyCode k) => k == key;
-    public static bool GetKeyDown(KeyCode k) => k == key;
+    public static bool GetKeyDown(KeyCode k) => GetKey(k);
     public static bool GetMouseButtonDown(int button) => button == 0 && click;
 }
 
