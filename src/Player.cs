@@ -4,14 +4,14 @@ using UnityEngine.SceneManagement;
 public class Player : MonoBehaviour
 {
     public float strength = 5f;
-    SpriteRenderer sprtiteRenderer;
+    SpriteRenderer spriteRenderer;
     public Sprite[] sprites;
     public Rigidbody2D myrigidbody;
     int i;
     public GameManager gameManager;
     bool is_started;
     private void Awake(){
-        sprtiteRenderer = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
     }
     private void Start()
     {
@@ -50,7 +50,7 @@ public class Player : MonoBehaviour
             i = 0;
 
         }
-        sprtiteRenderer.sprite = sprites[i];
+        spriteRenderer.sprite = sprites[i];
     }
 
     private void OnCollisionEnter2D(Collision2D collision){
