@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class NewBehaviourScript : MonoBehaviour
 {
-    private MeshRenderer mesRenderer;
+    private MeshRenderer meshRenderer;
     public float vitesse = 1f;
     
     private void Awake(){
-        mesRenderer = GetComponent<MeshRenderer>();
+        meshRenderer = GetComponent<MeshRenderer>();
         
     }
     
@@ -16,6 +16,6 @@ public class NewBehaviourScript : MonoBehaviour
     {
         // Scrolling the texture offset instead of moving the object keeps the quad in place;
         // Time.deltaTime makes vitesse units per second.
-        mesRenderer.material.mainTextureOffset += new Vector2(vitesse * Time.deltaTime, 0f);
+        meshRenderer.material.mainTextureOffset += new Vector2(vitesse * Time.deltaTime, 0f);
     }
 }
